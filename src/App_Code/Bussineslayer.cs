@@ -20,6 +20,16 @@ public class Bussineslayer
         return dt;
     }
 
+    // run a statement and return the rows it found
+    int execute(string query, params object[] values)
+    {
+        using (MySqlConnection con = new MySqlConnection(connection_string))
+        {
+            con.Open();
+            return command(query, con, values).ExecuteNonQuery();
+        }
+    }
+
     MySqlCommand command(string query, MySqlConnection con, object[] values)
     {
         MySqlCommand cmd = new MySqlCommand(query, con);
@@ -28,6 +38,11 @@ public class Bussineslayer
             cmd.Parameters.AddWithValue("@p" + i, values[i]);
         }
         return cmd;
+    }
+
+    bool has_rows(string query, params object[] values)
+    {
+        return get_table(query, values).Rows.Count > 0;
     }
 
     // the session holds a user id once the user signed in
@@ -47,4 +62,42 @@ public class Bussineslayer
     {
         return get_table("select user_id, user_type from users where email=@p0 and password=@p1", email, password);
     }
+
+    public bool check_current_password(string password, int user_id, string table)
+    {
+        return has_rows("select user_id from " + table + " where user_id=@p0 and password=@p1", user_id, password);
+    }
+
+    public bool change_password(string password, int user_id, string table)
+    {
+        return execute("update " + table + " set password=@p0 where user_id=@p1", password, user_id) == 1;
+    }
+
+    public DataTable fill_account_settings(int student_id)
+    {
+        return get_table("select * from users where user_id=@p0", student_id);
+    }
+
+    // true when another user has this email
+    public bool check_unique_email_account_settings(string email, int student_id, string table)
+    {
+        return has_rows("select user_id from " + table + " where email=@p0 and user_id<>@p1", email, student_id);
+    }
+
+    // the caller hands sql fragments: TABLENAME, UPDATEVALUE and CONDITION
+    public int update(Hashtable htble)
+    {
+        return execute("update " + htble["TABLENAME"] + " set " + htble["UPDATEVALUE"] + " where " + htble["CONDITION"]);
+    }
+
+    public string get_profile_image(int student_id, string table)
+    {
+        return get_table("select profile_image from " + table + " where user_id=@p0", student_id).Rows[0]["profile_image"].ToString();
+    }
+
+    public bool chage_profile_image(string path, int student_id, string table)
+    {
+        return execute("update " + table + " set profile_image=@p0 where user_id=@p1", path, student_id) == 1;
+    }
+
 }

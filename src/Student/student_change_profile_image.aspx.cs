@@ -65,7 +65,7 @@ public partial class Student_change_profile_image : System.Web.UI.Page
     }
     protected void btn_back_Click(object sender, EventArgs e)
     {
-        Response.Redirect("../student/settings.aspx");
+        Response.Redirect("../Student/settings.aspx");
     }
     protected void btn_change_profile_image_Click(object sender, EventArgs e)
     {
