@@ -100,4 +100,38 @@ public class Bussineslayer
         return execute("update " + table + " set profile_image=@p0 where user_id=@p1", path, student_id) == 1;
     }
 
+    public DataTable Getsubjectlist()
+    {
+        return get_table("select subject_id, subject_name from subjects order by subject_name");
+    }
+
+    public DataTable get_subject_information(string subject_id)
+    {
+        return get_table("select * from subjects where subject_id=@p0", subject_id);
+    }
+
+    public bool check_real_exam_set_or_not(string subject_id)
+    {
+        return has_rows("select id from real_exams where fk_subject_id=@p0", subject_id);
+    }
+
+    // the latest real exam of the subject
+    public Real_Exam_Detail get_real_exam_detail(string subject_id)
+    {
+        DataRow row = get_table("select * from real_exams where fk_subject_id=@p0 order by exam_date_time desc, id desc limit 1", subject_id).Rows[0];
+        Real_Exam_Detail detail = new Real_Exam_Detail();
+        detail.id = Convert.ToInt32(row["id"]);
+        detail.fk_subject_id = Convert.ToInt32(row["fk_subject_id"]);
+        detail.exam_title = row["exam_title"].ToString();
+        detail.exam_date_time = Convert.ToDateTime(row["exam_date_time"]);
+        detail.exam_expire_date_time = Convert.ToDateTime(row["exam_expire_date_time"]);
+        detail.exam_total_time = row["exam_total_time"].ToString();
+        detail.link_id = row["link_id"].ToString();
+        return detail;
+    }
+
+    public bool check_user_given_real_exam_or_not(int user_id, int subject_id, int exam_id)
+    {
+        return has_rows("select id from real_exam_results where fk_user_id=@p0 and fk_subject_id=@p1 and fk_exam_id=@p2", user_id, subject_id, exam_id);
+    }
 }
