@@ -134,4 +134,31 @@ public class Bussineslayer
     {
         return has_rows("select id from real_exam_results where fk_user_id=@p0 and fk_subject_id=@p1 and fk_exam_id=@p2", user_id, subject_id, exam_id);
     }
+
+    // has the user a result of any real exam
+    public bool check_exam_given_or_not(int user_id)
+    {
+        return has_rows("select id from real_exam_results where fk_user_id=@p0", user_id);
+    }
+
+    public DataTable get_given_exam_user_detail(int user_id, int exam_id)
+    {
+        return get_table("select * from real_exam_results where fk_user_id=@p0 and fk_exam_id=@p1", user_id, exam_id);
+    }
+
+    public DataTable get_given_exam_title(int user_id)
+    {
+        return get_table("select e.exam_title, r.fk_exam_id from real_exam_results r join real_exams e on e.id=r.fk_exam_id where r.fk_user_id=@p0", user_id);
+    }
+
+    public DataTable get_student_result(int user_id, string exam_id)
+    {
+        return get_given_exam_user_detail(user_id, Convert.ToInt32(exam_id));
+    }
+
+    // the exam's result rows with its title and the students' names, for the report
+    public DataTable GetResult(string exam_id)
+    {
+        return get_table("select e.exam_title, u.first_name, u.last_name, r.* from real_exam_results r join real_exams e on e.id=r.fk_exam_id join users u on u.user_id=r.fk_user_id where r.fk_exam_id=@p0", exam_id);
+    }
 }
