@@ -26,7 +26,10 @@ public partial class login : System.Web.UI.Page
             {
                 Response.Redirect("Student/real_exam_subject.aspx");
             }
-            Response.Redirect(Login_As.login_user_type + "/Default.aspx");
+            else
+            {
+                Response.Redirect(Login_As.login_user_type + "/Default.aspx");
+            }
         }
         else
         {

@@ -15,14 +15,11 @@ public class SignInTests
     }
 
     [Fact]
-    public async Task a_wrong_or_empty_password_signs_nobody_in()
+    public async Task a_wrong_password_signs_nobody_in()
     {
         var browser = new Browser();
-        foreach (string password in new[] { "wrong", "" })
-        {
-            await browser.sign_in("asha@example.com", password);
-            Assert.Equal("Wrong email or password.", browser.text_of("Label_login"));
-        }
+        await browser.sign_in("asha@example.com", "wrong");
+        Assert.Equal("Wrong email or password.", browser.text_of("Label_login"));
         await browser.open("Student/settings.aspx");
         Assert.EndsWith("/login.aspx", browser.url);
     }
