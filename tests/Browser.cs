@@ -83,7 +83,8 @@ public class Browser
     // is that element on the page and not hidden
     public bool shows(string id)
     {
-        return tag(id) != "" && !tag(id).Contains("display:none");
+        string found = tag(id);
+        return found != "" && !found.Contains("display:none");
     }
 
     public string attribute(string tag, string name)
