@@ -1,7 +1,7 @@
 using System.Net;
 using System.Text.RegularExpressions;
 
-// Login_As is one value for the whole site, so the tests run one at a time
+// the tests share one database, so they run one at a time
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
 // a visitor of the site that run.sh starts: keeps its cookies and posts each form back as a browser does

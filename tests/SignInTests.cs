@@ -27,7 +27,13 @@ public class SignInTests
     [Fact]
     public async Task the_guard_sends_faculty_to_their_area()
     {
+        var student = new Browser();
+        await student.sign_in("asha@example.com", "student1");
         var browser = await Browser.open_as("carla@example.com", "faculty1", "Student/settings.aspx");
         Assert.EndsWith("/Faculty/Default.aspx", browser.url);
+
+        // the student who signed in first is still a student
+        await student.open("Student/settings.aspx");
+        Assert.EndsWith("/Student/settings.aspx", student.url);
     }
 }
