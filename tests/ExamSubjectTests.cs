@@ -24,14 +24,18 @@ public class ExamSubjectTests
     [Fact]
     public async Task a_real_exam_starts_and_every_page_then_sends_there()
     {
-        var browser = await choose_subject("ben@example.com", "student2", "real_exam_subject.aspx", "3");
-        Assert.Contains("Exam Title :- Chemistry Final<br /><br />Exam Total Time:- 01:30:00", browser.html);
-        Assert.Equal("Atoms, bonds and reactions.", browser.text_of("Label_subject_information"));
+        var browser = await choose_subject("ben@example.com", "student2", "real_exam_subject.aspx", "2");
+        Assert.Contains("Exam Title :- Physics Final<br /><br />Exam Total Time:- 01:00:00", browser.html);
+        Assert.Equal("Mechanics, heat and electricity.", browser.text_of("Label_subject_information"));
 
+        // meanwhile another student chooses and starts another exam
+        var other = await choose_subject("asha@example.com", "student1", "real_exam_subject.aspx", "3");
         await browser.post("Button_next");
-        Assert.EndsWith("/Student/real_exam.aspx?exam_id=chemistry-final", browser.url);
+        Assert.EndsWith("/Student/real_exam.aspx?exam_id=physics-final", browser.url);
+        await other.post("Button_next");
+        Assert.EndsWith("/Student/real_exam.aspx?exam_id=chemistry-final", other.url);
         await browser.open("Student/settings.aspx");
-        Assert.EndsWith("/Student/real_exam.aspx?exam_id=chemistry-final", browser.url);
+        Assert.EndsWith("/Student/real_exam.aspx?exam_id=physics-final", browser.url);
     }
 
     [Fact]

@@ -15,14 +15,14 @@ public partial class Student_exam : System.Web.UI.Page
     // busness layer object
     Bussineslayer bl = new Bussineslayer();
 
-    // static variables used in other page
-    public static string real_exam_id;
-    public static string real_exam_fk_subject_id;
-    public static string real_exam_exam_title;
-    public static string real_exam_exam_date_time;
-    public static string real_exam_exam_expire_date_time;
-    public static string real_exam_exam_total_time;
-    public static string real_exam_link_id;
+    // static variables used in other page, each kept in the student's own session
+    public static string real_exam_id { get { return (string)HttpContext.Current.Session["real_exam_id"]; } set { HttpContext.Current.Session["real_exam_id"] = value; } }
+    public static string real_exam_fk_subject_id { get { return (string)HttpContext.Current.Session["real_exam_fk_subject_id"]; } set { HttpContext.Current.Session["real_exam_fk_subject_id"] = value; } }
+    public static string real_exam_exam_title { get { return (string)HttpContext.Current.Session["real_exam_exam_title"]; } set { HttpContext.Current.Session["real_exam_exam_title"] = value; } }
+    public static string real_exam_exam_date_time { get { return (string)HttpContext.Current.Session["real_exam_exam_date_time"]; } set { HttpContext.Current.Session["real_exam_exam_date_time"] = value; } }
+    public static string real_exam_exam_expire_date_time { get { return (string)HttpContext.Current.Session["real_exam_exam_expire_date_time"]; } set { HttpContext.Current.Session["real_exam_exam_expire_date_time"] = value; } }
+    public static string real_exam_exam_total_time { get { return (string)HttpContext.Current.Session["real_exam_exam_total_time"]; } set { HttpContext.Current.Session["real_exam_exam_total_time"] = value; } }
+    public static string real_exam_link_id { get { return (string)HttpContext.Current.Session["real_exam_link_id"]; } set { HttpContext.Current.Session["real_exam_link_id"] = value; } }
 
     protected void Page_Load(object sender, EventArgs e)
     {
