@@ -23,7 +23,7 @@ public partial class Student_real_exam_result : System.Web.UI.Page
     public static bool timer_enable = false;
 
     private static string color = "";
-    private static int exam_id = 0;
+    private int exam_id = 0;
 
 
     protected void Page_Load(object sender, EventArgs e)
