@@ -95,7 +95,7 @@ public class Bussineslayer
         return get_table("select profile_image from " + table + " where user_id=@p0", student_id).Rows[0]["profile_image"].ToString();
     }
 
-    public bool chage_profile_image(string path, int student_id, string table)
+    public bool change_profile_image(string path, int student_id, string table)
     {
         return execute("update " + table + " set profile_image=@p0 where user_id=@p1", path, student_id) == 1;
     }

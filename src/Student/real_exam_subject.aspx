@@ -8,7 +8,7 @@
         <ContentTemplate>
             <p><asp:Label ID="Label_subject_information" runat="server" /></p>
             <p><asp:Label ID="Label_total_question" runat="server" /></p>
-            <p><asp:Label ID="Label_start_button_insrtu" runat="server" /></p>
+            <p><asp:Label ID="Label_start_button_instruction" runat="server" /></p>
             <asp:Button ID="Button_next" runat="server" Text="Start Real Exam" OnClick="Button_next_Click" />
             <asp:Button ID="Button_show_result" runat="server" Text="Show Result" OnClick="Button_show_result_Click" />
         </ContentTemplate>

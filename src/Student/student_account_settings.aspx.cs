@@ -41,7 +41,7 @@ public partial class Student_account_settings : System.Web.UI.Page
         {
             if (!IsPostBack)
             {
-                fill_account_seeting_page();
+                fill_account_settings_page();
             }
         }
         else
@@ -66,7 +66,7 @@ public partial class Student_account_settings : System.Web.UI.Page
 
 
     // method to fill the account settings page according to student id
-    public void fill_account_seeting_page()
+    public void fill_account_settings_page()
     {
         // student id
         int student_id = Convert.ToInt32(Session["user_id"]);
@@ -139,7 +139,7 @@ public partial class Student_account_settings : System.Web.UI.Page
                 Label_successfull_update_account.ForeColor = Color.Green;
                 Label_successfull_update_account.Font.Bold = true;
 
-                fill_account_seeting_page();
+                fill_account_settings_page();
             }
             else
             {

@@ -113,7 +113,7 @@ public partial class Student_change_profile_image : System.Web.UI.Page
                     string table_name = "users";
                     
                     // change the profile image
-                    bool result = bl.chage_profile_image(path, student_id, table_name);
+                    bool result = bl.change_profile_image(path, student_id, table_name);
 
                     if (result)
                     {
