@@ -3,7 +3,7 @@
     <asp:ScriptManager ID="ScriptManager_result" runat="server" />
     <h2>Result</h2>
     <asp:Panel ID="Panel_exam_title" runat="server">
-        <asp:DropDownList ID="DropDownList_exam_title" runat="server" AutoPostBack="true" OnSelectedIndexChanged="DropDownList_subject_SelectedIndexChanged" />
+        <asp:DropDownList ID="DropDownList_exam_title" runat="server" AutoPostBack="true" OnSelectedIndexChanged="DropDownList_exam_title_SelectedIndexChanged" />
     </asp:Panel>
     <asp:Panel ID="Panel_no_exam_result" runat="server" Visible="false">You have not given any exam yet.</asp:Panel>
     <asp:UpdatePanel ID="UpdatePanel_exam_result" runat="server" Visible="false">

@@ -143,8 +143,8 @@ public partial class Student_exam : System.Web.UI.Page
                         Button_show_result.Visible = false;
 
                         // get the subject information
-                        DataTable total_question = bl.get_subject_information(temp_subject_id);
-                        string subject_info = total_question.Rows[0]["subject_info"].ToString();
+                        DataTable subject_information = bl.get_subject_information(temp_subject_id);
+                        string subject_info = subject_information.Rows[0]["subject_info"].ToString();
                         Label_total_question.Text = "In this exam there are total 50 question.";
                         Label_start_button_instruction.Text = "<div class='tbl_header'>Exam Title :- " + real_exam_exam_title + "<br /><br />Exam Total Time:- " + real_exam_exam_total_time + "</div><br />Exam Start On: " + real_exam_exam_date_time + "<br /><br />Exam Expired On: " + real_exam_exam_expire_date_time + "<br /><br />Click on below Start Real Exam button to start exam.";
                         UpdatePanel_subject_information.Visible = true;

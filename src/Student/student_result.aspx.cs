@@ -87,7 +87,7 @@ public partial class Student_result : System.Web.UI.Page
         
     }
 
-    protected void DropDownList_subject_SelectedIndexChanged(object sender, EventArgs e)
+    protected void DropDownList_exam_title_SelectedIndexChanged(object sender, EventArgs e)
     {
         // check wheter user select value of the drop down list is not 0
         if (DropDownList_exam_title.SelectedValue != "0")
