@@ -78,7 +78,7 @@ public partial class Student_practice_exam : System.Web.UI.Page
     {
         if (DropDownList_subject.SelectedValue!="0")
         {
-            string subject_id=DropDownList_subject.SelectedValue.ToString();
+            string subject_id=DropDownList_subject.SelectedValue;
             DataTable dt = bl.get_subject_information(subject_id);
             string info = dt.Rows[0]["subject_info"].ToString();
 

@@ -79,7 +79,7 @@ public partial class Student_exam : System.Web.UI.Page
         if (DropDownList_subject.SelectedValue != "0")
         {
             // get the selected subject id submitted by the user and store in temp string
-            string temp_subject_id = Convert.ToString(DropDownList_subject.SelectedValue);
+            string temp_subject_id = DropDownList_subject.SelectedValue;
 
             // record exist for this subject, if not exist then display no record exist label
             bool subject_record_set_or_not = bl.check_real_exam_set_or_not(temp_subject_id);
@@ -103,11 +103,11 @@ public partial class Student_exam : System.Web.UI.Page
                 // store the result in static variable so that it can used in another pages
                 real_exam_id = exam_Detail.id.ToString();
                 real_exam_fk_subject_id = exam_Detail.fk_subject_id.ToString();
-                real_exam_exam_title = exam_Detail.exam_title.ToString();
+                real_exam_exam_title = exam_Detail.exam_title;
                 real_exam_exam_date_time = exam_Detail.exam_date_time.ToString();
                 real_exam_exam_expire_date_time = exam_Detail.exam_expire_date_time.ToString();
-                real_exam_exam_total_time = exam_Detail.exam_total_time.ToString();
-                real_exam_link_id = exam_Detail.link_id.ToString();
+                real_exam_exam_total_time = exam_Detail.exam_total_time;
+                real_exam_link_id = exam_Detail.link_id;
 
                 // start time
                 DateTime start_date_time = Convert.ToDateTime(real_exam_exam_date_time);

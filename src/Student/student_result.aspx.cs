@@ -94,7 +94,7 @@ public partial class Student_result : System.Web.UI.Page
         {
 
             // get the selected exam id submitted by the user and store in temp string
-            string temp_exam_id = Convert.ToString(DropDownList_exam_title.SelectedValue);
+            string temp_exam_id = DropDownList_exam_title.SelectedValue;
             DataTable dt = bl.get_student_result(Convert.ToInt32(Session["user_id"]), temp_exam_id);
 
             Label_total_question.Text = dt.Rows[0]["total_question"].ToString();
